@@ -4,12 +4,7 @@ using Landfall.TABS;
 using SLMA.UPool;
 using UnityEngine;
 using SLMA;
-using UnityEngine.AI;
-using UnityEngine.Rendering;
 using System.Collections.Generic;
-using Landfall.TABS.AI;
-using UnityEngine.EventSystems;
-using UnityEngine.PlayerLoop;
 
 namespace SellaLix
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using SLMA;
-using Landfall.TABS.AI;
-using Landfall.TABS.AI.Action;
 
 namespace SellaLix
 {

@@ -9,6 +9,7 @@ using Landfall.TABS.AI.Components.Modifiers;
 using SLMA;
 using UnityEngine;
 using Random = UnityEngine.Random;
+using UPool = SLMA.UPool;
 
 namespace SellaLix
 {
@@ -46,6 +47,19 @@ namespace SellaLix
             for (var x = 0; x < renderers.Length; x++)
             {
                 renderers[x].materials = color;
+            }
+
+            注释 = "by SampleModder";
+        }
+
+        public static void RendererColorChanger(Renderer[] renderers, Material material)
+        {
+            for (var x = 0; x < renderers.Length; x++)
+            {
+                var materials = new Material[renderers[x].materials.Length];
+                for (var y = 0; y < materials.Length; y++)
+                    materials[y] = material;
+                renderers[x].materials = materials;
             }
 
             注释 = "by SampleModder";
@@ -115,7 +129,7 @@ namespace SellaLix
         }
 
         //设定弹反
-        public static void SetBlock(GameObject gameObject, float Angle, float Power, int projectiles, float time)
+        public static void SetBlock(GameObject gameObject, float Angle, float Power, int projectiles, float time = 0f)
         {
             gameObject.GetComponentInChildren<BlockMove>().blockAngle = Angle;
             gameObject.GetComponentInChildren<BlockMove>().blockPower = Power;

@@ -4,10 +4,8 @@ using Landfall.TABS;
 using UnityEngine;
 using BepInEx;
 using HarmonyLib;
-using Landfall.TABS.AI.Actions;
+using SLMA;
 using Object = System.Object;
-using FMODUnity;
-using Unity.Entities;
 
 namespace SellaLix
 {

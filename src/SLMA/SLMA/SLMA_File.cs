@@ -5,6 +5,7 @@ using Landfall.TABS;
 using UnityEngine;
 using SLMA;
 using HarmonyLib;
+using UPool = SLMA.UPool;
 
 namespace SellaLix
 {
