@@ -129,6 +129,7 @@ public class StartTests
         Assert.Equal(Color.white, Original("effects", "14_E_DarkKingFire").GetComponent<DamageOverTimeEffect>().color.color);
         Assert.Equal(new Color(0f, 0f, 1f), Original("clothes", "Asia_Helmet003").GetComponent<TeamColor>().blueMaterial.color);
         Assert.NotNull(Original("weapons", "Trishula").GetComponent<WeaponForceAnimation>());
+        Assert.Equal(0f, Original("moves", "BallAndChain_Jump").GetComponent<ConditionalEvent>().events[0].conditions[0].value);
         Assert.Equal(new Color(1f, 0f, 0f), ((Material)SLMALoader.SDic["materials"]["TABS_Red"]).color);
     }
 }

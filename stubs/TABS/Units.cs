@@ -29,7 +29,7 @@ namespace Landfall.TABS
         public bool holdinigWithTwoHands;
         public string vocalRef, deathRef;
 
-        public GameObject[] Spawn(Vector3 position, Quaternion rotation, Team team, float size = 1f, Object parent = null)
+        public GameObject[] Spawn(Vector3 position, Quaternion rotation, Team team, float size = 1f, Object x = null)
         {
             var unit = Object.Instantiate(UnitBase, position, rotation);
             var data = unit.GetComponent<DataHandler>();

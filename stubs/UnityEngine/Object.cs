@@ -58,7 +58,7 @@ namespace UnityEngine
             return copy;
         }
 
-        static GameObject CopyTree(GameObject source, Transform parent, Dictionary<object, object> map)
+        static void CopyTree(GameObject source, Transform parent, Dictionary<object, object> map)
         {
             var copy = new GameObject(source.name) { activeSelf = source.activeSelf };
             copy.transform.SetParent(parent);
@@ -76,7 +76,6 @@ namespace UnityEngine
             }
             foreach (var child in source.transform.children)
                 CopyTree(child.gameObject, copy.transform, map);
-            return copy;
         }
 
         static void CopyFields(object source, object copy, Dictionary<object, object> map)
@@ -182,7 +181,6 @@ namespace UnityEngine
 
         public Transform transform => (Transform)components[0];
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public void SetActive(bool value) => activeSelf = value;
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
