@@ -73,7 +73,7 @@ namespace DM
                 Paint(Add(Clothes, Prefab(name, typeof(MeshRenderer))).AddComponent<TeamColor>(), red, blue);
 
             var sword = Weapons[0];
-            foreach (var (name, hp, weapon) in new[] { ("UNIT_MEDIEVAL_KNIGHT", 700f, sword), ("UNIT_FARMER_PITCHFORK", 100f, sword), ("UNIT_LEGACY_LEG_DARKP", 400f, chaosStaff), ("UNIT_SECRET_SHOGUN", 1500f, Weapons[1]), ("UNIT_ANCIENT_ZEUS", 2000f, Weapons[2]), ("UNIT_ASIA_SAMURAI", 900f, Weapons[3]), ("UNIT_HALLOWEEN_REAPER", 800f, sword), ("UNIT_FANTASYEVIL_DARKKING", 3000f, sword) })
+            foreach (var (name, hp, weapon) in new[] { ("UNIT_MEDIEVAL_KNIGHT", 700f, sword), ("UNIT_FARMER_PITCHFORK", 100f, sword), ("UNIT_LEGACY_LEG_DARKP", 400f, chaosStaff), ("UNIT_SECRET_SHOGUN", 1500f, Weapons[1]), ("UNIT_ANCIENT_ZEUS", 2000f, Weapons[2]), ("UNIT_ASIA_SAMURAI", 900f, Weapons[3]), ("UNIT_HALLOWEEN_REAPER", 800f, Weapons[1]), ("UNIT_FANTASYEVIL_DARKKING", 3000f, sword) })
                 UnitBlueprints.Add(new UnitBlueprint { name = name, Entity = { Name = name }, health = hp, UnitBase = humanoid, RightWeapon = weapon, vocalRef = name + "_Vocal", deathRef = name + "_Death" });
         }
 
