@@ -56,7 +56,7 @@ namespace SellaLix
         {
             for (var x = 0; x < renderers.Length; x++)
             {
-                var materials = new Material[renderers[x].materials.Length];
+                var materials = new Material[renderers[x].sharedMaterials.Length];
                 for (var y = 0; y < materials.Length; y++)
                     materials[y] = material;
                 renderers[x].materials = materials;

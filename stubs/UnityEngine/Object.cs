@@ -236,7 +236,7 @@ namespace UnityEngine
                 behaviour.Call("Update");
             foreach (var behaviour in behaviours.Where(b => b))
                 behaviour.coroutines.RemoveAll(c => !(c.Current is CustomYieldInstruction y && y.keepWaiting) && !c.MoveNext());
-            return GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().Sum(b => b.coroutines.Count);
+            return behaviours.Where(b => b).Sum(b => b.coroutines.Count);
         }
     }
 
