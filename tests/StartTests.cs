@@ -64,6 +64,19 @@ public class StartTests
     }
 
     [Fact]
+    public void Each_of_the_five_units_spawns_with_its_weapon_and_moves()
+    {
+        foreach (var blueprint in Game.Mod.Units)
+        {
+            var unit = Game.Spawn(blueprint.Entity.Name);
+            var weapon = unit.GetComponent<HoldingHandler>().rightObject;
+            Assert.Equal((blueprint.RightWeapon.name, unit.GetComponentInChildren<UnitRig>().m_wristRight), (weapon.name, weapon.transform.parent));
+            var moves = blueprint.objectsToSpawnAsChildren.Select(m => m.name).ToList();
+            Assert.Equal(moves, unit.GetComponentsInChildren<Transform>().Where(t => t.parent == unit.transform && moves.Contains(t.name)).Select(t => t.name));
+        }
+    }
+
+    [Fact]
     public void Init_gives_each_unit_its_changed_copies()
     {
         var sword = Game.Pooled("圣の剑");

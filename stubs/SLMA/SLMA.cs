@@ -46,7 +46,7 @@ namespace SLMA
 
         public static UnitBlueprint CreateUnit(string name, UnitBlueprint baseUnit, Faction faction)
         {
-            var unit = baseUnit ? Object.Instantiate(baseUnit) : new UnitBlueprint();
+            var unit = baseUnit ? Object.Instantiate(baseUnit) : new UnitBlueprint { UnitBase = ContentDatabase.Instance().LandfallContentDatabase.Bases.Find(b => b.name == "Humanoid") };
             unit.name = unit.Entity.Name = name;
             faction.Units.Add(unit);
             ContentDatabase.Instance().LandfallContentDatabase.UnitBlueprints.Add(unit);
