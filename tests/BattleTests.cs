@@ -119,6 +119,8 @@ public class BattleTests
         {
             var enemy = Game.Spawn(enemyName, Team.Red).GetComponent<DataHandler>();
             var (blue, explosions) = (Game.Units(Team.Blue).Count, Object.FindObjectsOfType<Explosion>());
+            var pooled = Game.Pooled("混沌球").GetComponent<ProjectileHit>();
+            var shared = (pooled.damage, pooled.force, pooled.objectsToSpawn);
             general.DoMove(null, enemy.mainRig, enemy);
             var shouts = Object.FindObjectsOfType<Explosion>().Except(explosions).ToList();
             Assert.Equal(99, shouts.Count);
@@ -130,7 +132,12 @@ public class BattleTests
             if (weapon is MeleeWeapon)
                 Assert.Equal((0f, 0f, float.PositiveInfinity), (weapon.GetComponent<CollisionWeapon>().damage, weapon.GetComponent<CollisionWeapon>().onImpactForce, weapon.GetComponent<CollisionWeapon>().cooldown));
             else
-                Assert.Equal((0f, 0f, null), (Game.Pooled("混沌球").GetComponent<ProjectileHit>().damage, Game.Pooled("混沌球").GetComponent<ProjectileHit>().force, Game.Pooled("混沌球").GetComponent<ProjectileHit>().objectsToSpawn));
+            {
+                var own = ((RangeWeapon)weapon).ObjectToSpawn.GetComponent<ProjectileHit>();
+                Assert.Equal((0f, 0f, null), (own.damage, own.force, own.objectsToSpawn));
+                Assert.False(own.gameObject.activeInHierarchy);
+            }
+            Assert.Equal(shared, (pooled.damage, pooled.force, pooled.objectsToSpawn));
         }
     }
 }

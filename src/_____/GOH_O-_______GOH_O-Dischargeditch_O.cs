@@ -50,6 +50,9 @@ namespace SellaLix
                 }
                 if (targetData.weaponHandler.rightWeapon != null && targetData.weaponHandler.rightWeapon.gameObject.GetComponent<RangeWeapon>())
                 {
+                    var 弹池 = new GameObject("弹池");
+                    弹池.SetActive(false);
+                    targetData.weaponHandler.rightWeapon.gameObject.GetComponentInChildren<RangeWeapon>().ObjectToSpawn = UnityEngine.Object.Instantiate(targetData.weaponHandler.rightWeapon.gameObject.GetComponentInChildren<RangeWeapon>().ObjectToSpawn, 弹池.transform);
                     targetData.weaponHandler.rightWeapon.internalCooldown = float.PositiveInfinity;
                     targetData.weaponHandler.rightWeapon.gameObject.GetComponentInChildren<RangeWeapon>().ObjectToSpawn.GetComponentInChildren<ProjectileHit>().damage = 0f;
                     targetData.weaponHandler.rightWeapon.gameObject.GetComponentInChildren<RangeWeapon>().ObjectToSpawn.GetComponentInChildren<ProjectileHit>().force = 0f;
@@ -57,6 +60,9 @@ namespace SellaLix
                 }
                 if (targetData.weaponHandler.leftWeapon != null && targetData.weaponHandler.leftWeapon.gameObject.GetComponent<RangeWeapon>())
                 {
+                    var 弹池 = new GameObject("弹池");
+                    弹池.SetActive(false);
+                    targetData.weaponHandler.leftWeapon.gameObject.GetComponentInChildren<RangeWeapon>().ObjectToSpawn = UnityEngine.Object.Instantiate(targetData.weaponHandler.leftWeapon.gameObject.GetComponentInChildren<RangeWeapon>().ObjectToSpawn, 弹池.transform);
                     targetData.weaponHandler.leftWeapon.internalCooldown = float.PositiveInfinity;
                     targetData.weaponHandler.leftWeapon.gameObject.GetComponentInChildren<RangeWeapon>().ObjectToSpawn.GetComponentInChildren<ProjectileHit>().damage = 0f;
                     targetData.weaponHandler.leftWeapon.gameObject.GetComponentInChildren<RangeWeapon>().ObjectToSpawn.GetComponentInChildren<ProjectileHit>().force = 0f;

@@ -171,6 +171,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> all = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
         public bool activeSelf = true;
+        public void SetActive(bool value) => activeSelf = value;
 
         public GameObject(string name)
         {
