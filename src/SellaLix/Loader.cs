@@ -6,9 +6,7 @@ using SLMA;
 using SLMA.UPool;
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 using System.Diagnostics;
-using System.Collections;
 using HarmonyLib;
 
 namespace SellaLix

@@ -4,7 +4,6 @@ using Landfall.TABS;
 using SLMA.UPool;
 using UnityEngine;
 using SLMA;
-using System.Collections.Generic;
 
 namespace SellaLix
 {
