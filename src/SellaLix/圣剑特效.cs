@@ -10,7 +10,7 @@ namespace SellaLix
     {
         public void Start()
         {
-            foreach (ParticleSystemRenderer shit in ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["PriestStaff_Storm"]).GetComponentsInChildren<ParticleSystemRenderer>())
+            foreach (ParticleSystemRenderer shit in ((GameObject)SLMALoader.SDic["weapons"]["PriestStaff_Storm"]).GetComponentsInChildren<ParticleSystemRenderer>())
             {
                GameObject particle = UnityEngine.Object.Instantiate(shit.gameObject,this.transform.position,this.transform.rotation , this.transform);
                 particle.transform.localScale *= 2;

@@ -143,7 +143,7 @@ namespace SellaLix
 
             public void Start()
             {
-                if ((bool)GetComponent<MeleeWeapon>())
+                if (GetComponent<MeleeWeapon>())
                     gameObject.AddComponent<MeleeWeaponSpawn>().objectToSpawn =
                         objectsToSpawn[Random.Range(0, objectsToSpawn.Count)];
             }

@@ -16,8 +16,8 @@ namespace SellaLix
             {
                 var gameObject = Instantiate(
                     (GameObject)SLMALoader.SDic["explosions"]["E_DarkKingTransformPoof"],
-                    ((Component)unit).transform.position, ((Component)unit).transform.rotation,
-                    ((Component)unit).transform);
+                    unit.transform.position, unit.transform.rotation,
+                    unit.transform);
                 gameObject.GetComponentInChildren<Explosion>().force *= 2f;
                 gameObject.GetComponentInChildren<Explosion>().forceDirection = Explosion.ForceDirection.Outwards;
                 gameObject.GetComponentInChildren<Explosion>().damage = 500f;
@@ -26,14 +26,14 @@ namespace SellaLix
                 {
                     if (i == 0)
                         ((UnitBlueprint)SLMALoader.SDic["blueprints"]["UNIT_HALLOWEEN_REAPER"]).Spawn(
-                            base.transform.position + Vector3.forward * (float)i * space -
+                            base.transform.position + Vector3.forward * i * space -
                             Vector3.forward * space * 2f * 0.5f, unit.data.mainRig.transform.rotation,
                             unit.data.team, 1f
                         )[0].GetComponentInChildren<Unit>().data.health = 5000f;
                    
                     if (i == 1)
                         ((UnitBlueprint)SLMALoader.SDic["blueprints"]["UNIT_FANTASYEVIL_DARKKING"]).Spawn(
-                            base.transform.position + Vector3.forward * (float)i * space -
+                            base.transform.position + Vector3.forward * i * space -
                             Vector3.forward * space * 2f * 0.5f, unit.data.mainRig.transform.rotation,
                             unit.data.team, 1f
                         )[0].GetComponentInChildren<Unit>().data.health = 5000f;
