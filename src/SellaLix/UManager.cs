@@ -93,8 +93,7 @@ namespace SellaLix
             混沌.LeftWeapon = 混沌.RightWeapon;
             混沌.UnitBase = UPool.MyPool.AddObject("混沌体", (GameObject)SLMALoader.SDic["bases"]["Humanoid"], true, HideFlags.DontSave, null, 68475, true);
             工具箱.Ai(混沌, 工具箱.类型.远);
-            List<GameObject> 混沌技能列表 = new List<GameObject>();
-            混沌技能列表 = 混沌.objectsToSpawnAsChildren.ToList();
+            List<GameObject> 混沌技能列表 = 混沌.objectsToSpawnAsChildren.ToList();
             混沌技能列表.Add((GameObject)SLMALoader.SDic["moves"]["Chukonu_Walk"]);
             混沌技能列表.Add((GameObject)SLMALoader.SDic["moves"]["Wings_Leg_SuperP"]);
             混沌技能列表.Add((GameObject)SLMALoader.SDic["moves"]["Wings_Leg_SuperP"]);
@@ -142,8 +141,7 @@ namespace SellaLix
             暗影.Entity.SetSpriteIcon(工具箱.GetStreamSprite("幕府.png"));
             暗影.UnitBase = UPool.MyPool.AddObject("暗影", (GameObject)SLMALoader.SDic["bases"]["Humanoid"], true, HideFlags.DontSave, null, 258475, true);
             暗影.RightWeapon = UPool.MyPool.AddObject("霓虹剑", (GameObject)SLMALoader.SDic["weapons"]["Katana"], true, HideFlags.DontSave, null, 5995748, true);
-            List<GameObject> 幕府技能列表 = new List<GameObject>();
-            幕府技能列表 = 暗影.objectsToSpawnAsChildren.ToList();
+            List<GameObject> 幕府技能列表 = 暗影.objectsToSpawnAsChildren.ToList();
             幕府技能列表.Add((GameObject)SLMALoader.SDic["moves"]["Chukonu_Walk"]);
             幕府技能列表.Add((GameObject)SLMALoader.SDic["moves"]["SwordArtParry"]);
             幕府技能列表.Add((GameObject)SLMALoader.SDic["moves"]["Shogun_Dodge"]);
@@ -202,8 +200,7 @@ namespace SellaLix
             波塞冬.Entity.SetSpriteIcon(工具箱.GetStreamSprite("波塞冬.png"));
             波塞冬.UnitBase = UPool.MyPool.AddObject("神体", (GameObject)SLMALoader.SDic["bases"]["Humanoid"], true, HideFlags.DontSave, null, 4153075, true);
             波塞冬.RightWeapon = UPool.MyPool.AddObject("三叉戟", (GameObject)SLMALoader.SDic["weapons"]["Trishula"], true, HideFlags.DontSave, null, 74894865, true);
-            List<GameObject> TTTS = new List<GameObject>();
-            TTTS = 波塞冬.objectsToSpawnAsChildren.ToList();
+            List<GameObject> TTTS = 波塞冬.objectsToSpawnAsChildren.ToList();
             TTTS.Add((GameObject)SLMALoader.SDic["moves"]["Chukonu_Walk"]);
             TTTS.Add((GameObject)SLMALoader.SDic["moves"]["Jump_BerserkerShort"]);
             TTTS.Add((GameObject)SLMALoader.SDic["moves"]["ProjectileDodge_Quickdraw"]);
@@ -270,8 +267,7 @@ namespace SellaLix
             工具箱.UnitStats(剑客, 500f, 1800u, 2.2f, 1.25f, 1.3f, 25f, true, ((UnitBlueprint)SLMALoader.SDic["blueprints"]["UNIT_ASIA_SAMURAI"]).vocalRef, ((UnitBlueprint)SLMALoader.SDic["blueprints"]["UNIT_ASIA_SAMURAI"]).deathRef);
             剑客.Entity.SetSpriteIcon(工具箱.GetStreamSprite("剑客.png"));
             剑客.RightWeapon = UPool.MyPool.AddObject("七星龙渊剑", (GameObject)SLMALoader.SDic["weapons"]["Quan"], true, HideFlags.DontSave, null, 7780865, true);
-            List<GameObject> 龙渊技能列表 = new List<GameObject>();
-            龙渊技能列表 = 剑客.objectsToSpawnAsChildren.ToList();
+            List<GameObject> 龙渊技能列表 = 剑客.objectsToSpawnAsChildren.ToList();
             龙渊技能列表.Add((GameObject)SLMALoader.SDic["moves"]["Chukonu_Walk"]);
             龙渊技能列表.Add((GameObject)SLMALoader.SDic["moves"]["SwordArtParry"]);
             龙渊技能列表.Add((GameObject)SLMALoader.SDic["moves"]["Shogun_Dodge"]);

@@ -32,7 +32,7 @@ namespace SellaLix
             if (enemyTorso && targetData)
             {
                 targetData.health = targetData.health * 0.5f;
-                targetData.maxHealth = targetData.maxHealth * 0.5f; ;
+                targetData.maxHealth = targetData.maxHealth * 0.5f;
                 工具箱.RendererColorChanger(targetData.GetComponentsInChildren<Renderer>(), new Color(0.2f, 0f, 0f));
                 if (targetData.weaponHandler.rightWeapon != null && targetData.weaponHandler.rightWeapon.gameObject.GetComponent<MeleeWeapon>())
                 {
