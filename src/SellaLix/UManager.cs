@@ -106,9 +106,9 @@ namespace SellaLix
             混沌武器.GetComponent<RangeWeapon>().ObjectToSpawn = UPool.MyPool.AddObject("混沌球", (GameObject)SLMALoader.SDic["projectiles"]["P_MagicMissile"], true, HideFlags.DontSave, null, 68453123, true);
             Material 黑材质 = new Material((Material)SLMALoader.SDic["materials"]["TABS_Red"]) { color = new Color(0.1f, 0.1f, 0.1f) };
             工具箱.RendererColorChanger(混沌武器.GetComponent<RangeWeapon>().ObjectToSpawn.GetComponentsInChildren<MeshRenderer>(), 黑材质);
-            TrailRenderer A1 = 混沌武器.GetComponent<RangeWeapon>().ObjectToSpawn.GetComponentInChildren<TrailRenderer>();
-            A1.startColor = new Color(0.1f, 0.1f, 0.1f); A1.endColor = new Color(0.78f, 0.0f, 0.0f);
-            A1.material.color = new Color(0.78f, 0.0f, 0.0f);
+            TrailRenderer 混沌球拖尾 = 混沌武器.GetComponent<RangeWeapon>().ObjectToSpawn.GetComponentInChildren<TrailRenderer>();
+            混沌球拖尾.startColor = new Color(0.1f, 0.1f, 0.1f); 混沌球拖尾.endColor = new Color(0.78f, 0.0f, 0.0f);
+            混沌球拖尾.material.color = new Color(0.78f, 0.0f, 0.0f);
             GameObject 混沌黑球1 = UPool.MyPool.AddObject("混沌轰炸", (GameObject)SLMALoader.SDic["explosions"]["E_MagicMissileSmite"]);
             混沌黑球1.transform.localScale *= 1.8f;
             混沌黑球1.GetComponentInChildren<Explosion>().damage = 100f;
@@ -200,25 +200,25 @@ namespace SellaLix
             波塞冬.Entity.SetSpriteIcon(工具箱.GetStreamSprite("波塞冬.png"));
             波塞冬.UnitBase = UPool.MyPool.AddObject("神体", (GameObject)SLMALoader.SDic["bases"]["Humanoid"], true, HideFlags.DontSave, null, 4153075, true);
             波塞冬.RightWeapon = UPool.MyPool.AddObject("三叉戟", (GameObject)SLMALoader.SDic["weapons"]["Trishula"], true, HideFlags.DontSave, null, 74894865, true);
-            List<GameObject> TTTS = 波塞冬.objectsToSpawnAsChildren.ToList();
-            TTTS.Add((GameObject)SLMALoader.SDic["moves"]["Chukonu_Walk"]);
-            TTTS.Add((GameObject)SLMALoader.SDic["moves"]["Jump_BerserkerShort"]);
-            TTTS.Add((GameObject)SLMALoader.SDic["moves"]["ProjectileDodge_Quickdraw"]);
-            TTTS.Add(UPool.MyPool.AddObject("海潮涌起", (GameObject)SLMALoader.SDic["moves"]["Move_BansheeScream"], true, HideFlags.DontSave, null, 585378, true));
-            波塞冬.objectsToSpawnAsChildren = TTTS.ToArray();
+            List<GameObject> 波塞冬技能列表 = 波塞冬.objectsToSpawnAsChildren.ToList();
+            波塞冬技能列表.Add((GameObject)SLMALoader.SDic["moves"]["Chukonu_Walk"]);
+            波塞冬技能列表.Add((GameObject)SLMALoader.SDic["moves"]["Jump_BerserkerShort"]);
+            波塞冬技能列表.Add((GameObject)SLMALoader.SDic["moves"]["ProjectileDodge_Quickdraw"]);
+            波塞冬技能列表.Add(UPool.MyPool.AddObject("海潮涌起", (GameObject)SLMALoader.SDic["moves"]["Move_BansheeScream"], true, HideFlags.DontSave, null, 585378, true));
+            波塞冬.objectsToSpawnAsChildren = 波塞冬技能列表.ToArray();
             Material BLUES = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]) { color = new Color(0, 1f, 2f, 0.46f) };
-            var a = UPool.MyPool.GetObject("海潮涌起");
-            a.transform.localScale *= 1.5f;
-            a.GetComponent<SpawnObject>().numberToSpawn = 2;
-            a.GetComponent<SpawnObject>().objectToSpawn = UPool.MyPool.AddObject("潮", (GameObject)SLMALoader.SDic["explosions"]["E_Scream"]);
-            a.GetComponent<SpawnObject>().objectToSpawn.GetComponentInChildren<Explosion>().damage = 300f;
-            a.GetComponent<SpawnObject>().objectToSpawn.GetComponentInChildren<Explosion>().force = 50f;
-            a.GetComponent<SpawnObject>().objectToSpawn.GetComponent<PlaySoundEffect>().SoundRef = ((GameObject)SLMALoader.SDic["explosions"]["E_Shout"]).GetComponent<PlaySoundEffect>().SoundRef;
-            a.GetComponent<SpawnObject>().objectToSpawn.GetComponentInChildren<AddObjectEffect>().EffectPrefab = UPool.MyPool.AddObject("水淹", (GameObject)SLMALoader.SDic["effects"]["14_E_DarkKingFire"]).GetComponent<UnitEffectBase>();
+            var 海潮涌起 = UPool.MyPool.GetObject("海潮涌起");
+            海潮涌起.transform.localScale *= 1.5f;
+            海潮涌起.GetComponent<SpawnObject>().numberToSpawn = 2;
+            海潮涌起.GetComponent<SpawnObject>().objectToSpawn = UPool.MyPool.AddObject("潮", (GameObject)SLMALoader.SDic["explosions"]["E_Scream"]);
+            海潮涌起.GetComponent<SpawnObject>().objectToSpawn.GetComponentInChildren<Explosion>().damage = 300f;
+            海潮涌起.GetComponent<SpawnObject>().objectToSpawn.GetComponentInChildren<Explosion>().force = 50f;
+            海潮涌起.GetComponent<SpawnObject>().objectToSpawn.GetComponent<PlaySoundEffect>().SoundRef = ((GameObject)SLMALoader.SDic["explosions"]["E_Shout"]).GetComponent<PlaySoundEffect>().SoundRef;
+            海潮涌起.GetComponent<SpawnObject>().objectToSpawn.GetComponentInChildren<AddObjectEffect>().EffectPrefab = UPool.MyPool.AddObject("水淹", (GameObject)SLMALoader.SDic["effects"]["14_E_DarkKingFire"]).GetComponent<UnitEffectBase>();
             UPool.MyPool.GetObject("水淹").GetComponentInChildren<DamageOverTimeEffect>().color.color = new Color(0, 1, 1);
             UPool.MyPool.GetObject("水淹").GetComponentInChildren<DamageOverTimeEffect>().effectTime = 5f;
             工具箱.RendererColorChanger(UPool.MyPool.GetObject("水淹").GetComponentsInChildren<Renderer>(), BLUES);
-            工具箱.SetCooldown(a, 15f);
+            工具箱.SetCooldown(海潮涌起, 15f);
             GameObject BOMB1 = UPool.MyPool.AddObject("重击2", (GameObject)SLMALoader.SDic["explosions"]["E_ExplosionIceGiant"]);
             BOMB1.transform.localScale *= 1.3f;
             BOMB1.GetComponentInChildren<Explosion>().radius = 10f;
@@ -246,15 +246,15 @@ namespace SellaLix
             爆炸效果.objectToSpawn = BOMB1; 爆炸效果.cd = 0.5f;
             MeleeWeaponSpawn 环绕效果 = 海神戟.GetComponentInChildren<CollisionWeapon>().gameObject.AddComponent<MeleeWeaponSpawn>();
             环绕效果.objectToSpawn = BOMB2; 环绕效果.cd = 7f;
-            for (int A = 0; A < 海神戟.GetComponentsInChildren<Renderer>().Length; A++)
+            for (int i = 0; i < 海神戟.GetComponentsInChildren<Renderer>().Length; i++)
             {
-                Material[] A2 = 海神戟.GetComponentsInChildren<Renderer>()[A].materials;
-                for (int qwe = 0; qwe < A2.Length; qwe++)
+                Material[] materials = 海神戟.GetComponentsInChildren<Renderer>()[i].materials;
+                for (int l = 0; l < materials.Length; l++)
                 {
-                    if (qwe == 0) A2[qwe].color = new Color(3, 3, 0f);
-                    if (qwe == 1) A2[qwe].color = new Color(0f, 1, 2f);
-                    if (qwe == 2) A2[qwe].color = new Color(3f, 3, 1f);
-                    if (qwe == 3) A2[qwe].color = new Color(2.5f, 2.5f, 0f);
+                    if (l == 0) materials[l].color = new Color(3, 3, 0f);
+                    if (l == 1) materials[l].color = new Color(0f, 1, 2f);
+                    if (l == 2) materials[l].color = new Color(3f, 3, 1f);
+                    if (l == 3) materials[l].color = new Color(2.5f, 2.5f, 0f);
                 }
             }
             工具箱.Ai(波塞冬, 工具箱.类型.近);

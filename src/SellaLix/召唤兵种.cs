@@ -37,14 +37,14 @@ namespace SellaLix
         {
             for (var i = 0; i < 数量; i++)
             {
-               Unit  a =  蓝图.Spawn(base.transform.position + Vector3.forward * i *间距 -
+               Unit  unit =  蓝图.Spawn(base.transform.position + Vector3.forward * i *间距 -
                     Vector3.forward *间距 * 数量 * 0.5f, base.transform.rotation,
             base.transform.root.GetComponent<Unit>().data.team, 1f
         )[0].GetComponent<Unit>();
                if (冲刺)
-                   a.GetComponentInChildren<GeneralInput>().shift = true;
+                   unit.GetComponentInChildren<GeneralInput>().shift = true;
                 if (time)
-                    a.GetComponentInChildren<HealthHandler>().AssignDamageAction(time.Freeze);
+                    unit.GetComponentInChildren<HealthHandler>().AssignDamageAction(time.Freeze);
             }
         }
     }

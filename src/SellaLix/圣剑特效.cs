@@ -10,9 +10,9 @@ namespace SellaLix
     {
         public void Start()
         {
-            foreach (ParticleSystemRenderer shit in ((GameObject)SLMALoader.SDic["weapons"]["PriestStaff_Storm"]).GetComponentsInChildren<ParticleSystemRenderer>())
+            foreach (ParticleSystemRenderer particleRenderer in ((GameObject)SLMALoader.SDic["weapons"]["PriestStaff_Storm"]).GetComponentsInChildren<ParticleSystemRenderer>())
             {
-               GameObject particle = UnityEngine.Object.Instantiate(shit.gameObject,this.transform.position,this.transform.rotation , this.transform);
+               GameObject particle = UnityEngine.Object.Instantiate(particleRenderer.gameObject,this.transform.position,this.transform.rotation , this.transform);
                 particle.transform.localScale *= 2;
                 particle.transform.position =  new Vector3(particle.transform.position.x, particle.transform.position.y-0.175f, particle.transform.position.z);
                 particle.GetComponentInChildren<ParticleSystem>().loop = true;

@@ -42,11 +42,11 @@ namespace SellaLix
             注释 = "by SampleModder";
         }
 
-        public static void RendererColorChanger(Renderer[] renderers, Material[] color)
+        public static void RendererColorChanger(Renderer[] renderers, Material[] materials)
         {
             for (var x = 0; x < renderers.Length; x++)
             {
-                renderers[x].materials = color;
+                renderers[x].materials = materials;
             }
 
             注释 = "by SampleModder";
@@ -65,21 +65,21 @@ namespace SellaLix
             注释 = "by SampleModder";
         }
 
-        public static void RendererColorChanger(MeshRenderer[] renderers, Material[] color)
+        public static void RendererColorChanger(MeshRenderer[] renderers, Material[] materials)
         {
             for (var x = 0; x < renderers.Length; x++)
             {
-                renderers[x].materials = color;
+                renderers[x].materials = materials;
             }
 
             注释 = "by SampleModder";
         }
 
-        public static void RendererColorChanger(SkinnedMeshRenderer[] renderers, Material[] color)
+        public static void RendererColorChanger(SkinnedMeshRenderer[] renderers, Material[] materials)
         {
             for (var x = 0; x < renderers.Length; x++)
             {
-                renderers[x].materials = color;
+                renderers[x].materials = materials;
             }
 
             注释 = "by SampleModder";
@@ -261,20 +261,20 @@ namespace SellaLix
                 material.color = color;
         }
 
-        public static void RendererColorChanger(ParticleSystemRenderer[] renderers, Material[] color)
+        public static void RendererColorChanger(ParticleSystemRenderer[] renderers, Material[] materials)
         {
             for (var x = 0; x < renderers.Length; x++)
-                renderers[x].materials = color;
+                renderers[x].materials = materials;
         }
 
-        public static void SetEyesColor(GameObject Object1, string name, Color eye1, Color eye2)
+        public static void SetEyesColor(GameObject unitBase, string name, Color eye1, Color eye2)
         {
-            var gameObject = UPool.MyPool.AddObject(name, Object1.GetComponentInChildren<EyeSpawner>().eyeObject, true,
+            var gameObject = UPool.MyPool.AddObject(name, unitBase.GetComponentInChildren<EyeSpawner>().eyeObject, true,
                 HideFlags.DontSave, null);
-            Object1.GetComponentInChildren<EyeSpawner>().eyeObject = gameObject;
-            Object1.GetComponentInChildren<EyeSpawner>().eyeObject.GetComponentsInChildren<Renderer>()[0]
+            unitBase.GetComponentInChildren<EyeSpawner>().eyeObject = gameObject;
+            unitBase.GetComponentInChildren<EyeSpawner>().eyeObject.GetComponentsInChildren<Renderer>()[0]
                 .materials[0].color = eye1;
-            Object1.GetComponentInChildren<EyeSpawner>().eyeObject.GetComponentsInChildren<Renderer>()[1]
+            unitBase.GetComponentInChildren<EyeSpawner>().eyeObject.GetComponentsInChildren<Renderer>()[1]
                 .materials[0].color = eye2;
         }
 
